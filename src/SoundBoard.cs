@@ -21,7 +21,7 @@ public class SoundBoard : MonoBehaviour
     }
 
     /// <summary>
-    /// Static and keyed by board key plus effect key, so boards with the same board key share one
+    /// Static and keyed by board key, effect key and clip count, so boards with the same board key share one
     /// playback order.
     /// </summary>
     static Dictionary<string, EffectState> states = new Dictionary<string, EffectState>();
@@ -71,11 +71,11 @@ public class SoundBoard : MonoBehaviour
             if (clips.Length <= 0){ return null; }
             EffectState state;
  
-            if (!states.TryGetValue(boardKey + "#" + key, out state)){
+            if (!states.TryGetValue(boardKey + "#" + key + "#" + clips.Length, out state)){
                 state = new EffectState { nextIndex = 0 };
                 state.order = new int[clips.Length];
                 for (int i = 0; i < clips.Length; i++){ state.order[i] = i; }
-                states.Add(boardKey + "#" + key, state);
+                states.Add(boardKey + "#" + key + "#" + clips.Length, state);
             }
  
             return clips[state.take()];

@@ -32,6 +32,7 @@ public class SoundBoardTests
     public void sharesOneOrderPerBoardKey(){
         Assert.Equal(new[]{ "a" }, run("drum\n", "shared", "drum=a,b,c"));
         Assert.Equal(new[]{ "b" }, run("drum\n", "shared", "drum=a,b,c"));
+        Assert.Equal(new[]{ "a" }, run("drum\n", "shared", "drum=a,b"));
         Assert.Equal(new[]{ "a" }, run("drum\n", "other", "drum=a,b,c"));
     }
 
