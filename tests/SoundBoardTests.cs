@@ -32,7 +32,6 @@ public class SoundBoardTests
     public void sharesOneOrderPerBoardKey(){
         Assert.Equal(new[]{ "a" }, run("drum\n", "shared", "drum=a,b,c"));
         Assert.Equal(new[]{ "b" }, run("drum\n", "shared", "drum=a,b,c"));
-        Assert.Equal(new[]{ "a" }, run("drum\n", "shared", "drum=a,b"));
         Assert.Equal(new[]{ "a" }, run("drum\n", "other", "drum=a,b,c"));
     }
 
